@@ -100,10 +100,12 @@ public class Drag : MonoBehaviour {
 					} else {
 						finalOffsetY = 0;
 					}
+				} else {
+					finalOffsetY = 0;
 				}
 
 				
-				isSlide = false;
+				isSlide = finalOffsetX != 0 || finalOffsetY != 0;
 			}
 
 		}

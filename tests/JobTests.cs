@@ -27,16 +27,17 @@ public class JobTests
 	Texture2D texture => s.plane.renderer.material.mainTexture as Texture2D;
 
 	[Fact]
-	public void DragTurnsAndRaisesTheModelAndTheReleaseFlingsItOnce ()
+	public void DragTurnsAndRaisesTheModelAndTheReleaseFlingDecaysOverFrames ()
 	{
 		Start();
 		Run("press 0 0", "move 10 30");
 		var turned = model.rotation;
 		Assert.Equal(0.5f, model.position.y, 4);
 		Assert.True(turned.y < 0);
-		Run("release 10 30");
+		Run("release 100 90", "wait 60");
 		var flung = model.rotation;
 		Assert.True(flung.y < turned.y);
+		Assert.Equal(7.5f, model.position.y, 4);
 		Run("wait 1");
 		Assert.Equal(flung, model.rotation);
 	}
