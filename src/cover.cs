@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 public class cover : MonoBehaviour
@@ -22,7 +20,7 @@ public class cover : MonoBehaviour
                 // Asks the host activity to start reading; the result comes back later through
                 // getUrl, not from this call.
                 jo.Call("intoRead", new object[] { 1 });
-                UnityEngine.Debug.Log("intoRead---");
+                Debug.Log("intoRead---");
             }
         }
     }
@@ -45,12 +43,12 @@ public class cover : MonoBehaviour
         }
         else
         {
-            UnityEngine.Debug.Log("url is null");
+            Debug.Log("url is null");
         }
     }
     IEnumerator AndroidCallBack(string url)
     {
-        UnityEngine.Debug.Log("url---" + url);
+        Debug.Log("url---" + url);
         WWW jpg = new WWW(url);
         // Waits until the download finishes before the error is checked.
         yield return jpg;
@@ -61,7 +59,7 @@ public class cover : MonoBehaviour
         }
         else
         {
-            UnityEngine.Debug.Log("error---" + jpg.error + "progress" + jpg.progress);
+            Debug.Log("error---" + jpg.error + "progress" + jpg.progress);
         }
 
     }
