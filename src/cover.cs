@@ -19,7 +19,7 @@ public class cover : MonoBehaviour
             {
                 // Asks the host activity to start reading; the result comes back later through
                 // getUrl, not from this call.
-                jo.Call("intoRead", new object[] { 1 });
+                jo.Call("intoRead", 1);
                 Debug.Log("intoRead---");
             }
         }
